@@ -1,0 +1,8 @@
+using HSUCF.WPF.Core;
+
+namespace CYVAZA.FutuTmplSet.Sdk.Model
+{
+    public class F360458_Info : ObservableObject
+    {
+    }
+}
