@@ -3,7 +3,6 @@ using System.Text;
 using HSUF.Wpf.Core;
 using HSUF.Wpf.Core.Sdk;
 using HSUCF.Communication;
-using CYVAZA.Domain.Contexts;
 using CYVAZA.FutuTmplSet.Sdk.Response;
 
 namespace CYVAZA.FutuTmplSet.Sdk.Request

@@ -394,7 +394,7 @@ namespace CYVAZA.FutuTmplSet.ViewModels
         /// </summary>
         private void HedgeTypeInit()
         {
-            List<UfcDictionaryItem> sources = HsufContext.UfcDic.GetSysDictionaryByDictEntry("250046", "!");
+            List<UfcDictionaryItem> sources = HsufContext.UfcDic.GetSysDictionaryByDictEntry("250046", new string[] { "!" });
             dicHedgeTypes = new ObservableCollection<UfcDictionaryItem>(sources);
             if (dicHedgeTypes.Count > 0)
             {
@@ -406,7 +406,7 @@ namespace CYVAZA.FutuTmplSet.ViewModels
         /// </summary>
         private void EntrustBsInit()
         {
-            List<UfcDictionaryItem> sources2 = HsufContext.UfcDic.GetSysDictionaryByDictEntry("1204", "!");
+            List<UfcDictionaryItem> sources2 = HsufContext.UfcDic.GetSysDictionaryByDictEntry("1204", new string[] { "!" });
             dicEntrustBs = new ObservableCollection<UfcDictionaryItem>(sources2);
             if (dicEntrustBs.Count > 0)
             {
