@@ -26,6 +26,25 @@ namespace CYVAZA.FutuTmplSet.Views
             this.DataContext = new FutuTmplFareSetVM(this.Close, info, IsAdd);
         }
 
+        #endregion
+
+        #region 事件转命令
+        private FutuTmplFareSetVM VM { get { return (FutuTmplFareSetVM)DataContext; } }
+
+        private void OnLoaded(object sender, RoutedEventArgs e) { VM.LoadedCommand.Execute(null); }
+
+        private void ExchangeTypeChanged(object sender, SelectionChangedEventArgs e) { VM.ExchangeTypeCmd.Execute(null); }
+
+        private void CodeTypeChanged(object sender, SelectionChangedEventArgs e) { VM.FutuCodeTypeCmd.Execute(null); }
+
+        //输入校验未通过的控件数，不为 0 时不可确定
+        private int errorCount;
+
+        private void OnValidationError(object sender, ValidationErrorEventArgs e)
+        {
+            errorCount += e.Action == ValidationErrorEventAction.Added ? 1 : -1;
+            if (DataContext is FutuTmplFareSetVM vm) vm.HasError = errorCount > 0;
+        }
         #endregion        
     }
 }

@@ -26,6 +26,15 @@ namespace CYVAZA.FutuTmplSet.Views
             this.DataContext = new FutuTmplSetVM(TabIndex, this.Close, info, IsAdd);
         }
 
-        #endregion        
+        #endregion
+
+        //输入校验未通过的控件数，不为 0 时不可确定
+        private int errorCount;
+
+        private void OnValidationError(object sender, ValidationErrorEventArgs e)
+        {
+            errorCount += e.Action == ValidationErrorEventAction.Added ? 1 : -1;
+            if (DataContext is FutuTmplSetVM vm) vm.HasError = errorCount > 0;
+        }        
     }
 }
