@@ -163,8 +163,6 @@ namespace HSUCF.Communication
             }
         }
 
-        public int RowCount { get { return rows.Count; } }
-
         /// <summary>
         /// 当前行已越过最后一行
         /// </summary>
