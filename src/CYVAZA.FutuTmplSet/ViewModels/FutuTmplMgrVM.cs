@@ -856,9 +856,9 @@ namespace CYVAZA.FutuTmplSet.ViewModels
             if (sourceInfoList != null)
             {
                 PageSize1 = PageSize1 == 0 ? 50 : PageSize1;
-                if (sourceInfoList.Count() > 0 && sourceInfoList.Count() % PageSize1 == 0 && CurrentPageIndex1 > sourceInfoList.Count() / PageSize1)
+                if (sourceInfoList.Count() > 0 && CurrentPageIndex1 > (sourceInfoList.Count() + PageSize1 - 1) / PageSize1)
                 {
-                    CurrentPageIndex1 = sourceInfoList.Count() / PageSize1;
+                    CurrentPageIndex1 = (sourceInfoList.Count() + PageSize1 - 1) / PageSize1;
                 }
                 else
                 {
@@ -892,9 +892,9 @@ namespace CYVAZA.FutuTmplSet.ViewModels
             if (sourceInfoList != null)
             {
                 PageSize2 = PageSize2 == 0 ? 50 : PageSize2;
-                if (sourceInfoList.Count() > 0 && sourceInfoList.Count() % PageSize2 == 0 && CurrentPageIndex2 > sourceInfoList.Count() / PageSize2)
+                if (sourceInfoList.Count() > 0 && CurrentPageIndex2 > (sourceInfoList.Count() + PageSize2 - 1) / PageSize2)
                 {
-                    CurrentPageIndex2 = sourceInfoList.Count() / PageSize2;
+                    CurrentPageIndex2 = (sourceInfoList.Count() + PageSize2 - 1) / PageSize2;
                 }
                 else
                 {
@@ -914,9 +914,9 @@ namespace CYVAZA.FutuTmplSet.ViewModels
             if (sourceInfoList != null)
             {
                 PageSize3 = PageSize3 == 0 ? 50 : PageSize3;
-                if (sourceInfoList.Count() > 0 && sourceInfoList.Count() % PageSize3 == 0 && CurrentPageIndex3 > sourceInfoList.Count() / PageSize3)
+                if (sourceInfoList.Count() > 0 && CurrentPageIndex3 > (sourceInfoList.Count() + PageSize3 - 1) / PageSize3)
                 {
-                    CurrentPageIndex3 = sourceInfoList.Count() / PageSize3;
+                    CurrentPageIndex3 = (sourceInfoList.Count() + PageSize3 - 1) / PageSize3;
                 }
                 else
                 {
