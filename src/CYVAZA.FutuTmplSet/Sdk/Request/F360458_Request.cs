@@ -147,17 +147,17 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
             sb.Append("{");
 
             sb.Append("\"MenuId\":\"" + MenuId + "\"");
-            sb.Append("\"BranchNo\":\"" + BranchNo + "\"");
-            sb.Append("\"AuditAction\":\"" + AuditAction.ToString() + "\"");
-            sb.Append("\"ModelCode\":\"" + ModelCode + "\"");
-            sb.Append("\"ModelType\":\"" + ModelType.ToString() + "\"");
-            sb.Append("\"ExchangeType\":\"" + ExchangeType + "\"");
-            sb.Append("\"EntrustBs\":\"" + EntrustBs.ToString() + "\"");
-            sb.Append("\"HedgeType\":\"" + HedgeType.ToString() + "\"");
-            sb.Append("\"FutucodeType\":\"" + FutucodeType + "\"");
-            sb.Append("\"FutuCode\":\"" + FutuCode + "\"");
-            sb.Append("\"OpenRatio\":\"" + OpenRatio + "\"");
-            sb.Append("\"OpenMargin\":\"" + OpenMargin + "\"");
+            sb.Append(",\"BranchNo\":\"" + BranchNo + "\"");
+            sb.Append(",\"AuditAction\":\"" + AuditAction.ToString() + "\"");
+            sb.Append(",\"ModelCode\":\"" + ModelCode + "\"");
+            sb.Append(",\"ModelType\":\"" + ModelType.ToString() + "\"");
+            sb.Append(",\"ExchangeType\":\"" + ExchangeType + "\"");
+            sb.Append(",\"EntrustBs\":\"" + EntrustBs.ToString() + "\"");
+            sb.Append(",\"HedgeType\":\"" + HedgeType.ToString() + "\"");
+            sb.Append(",\"FutucodeType\":\"" + FutucodeType + "\"");
+            sb.Append(",\"FutuCode\":\"" + FutuCode + "\"");
+            sb.Append(",\"OpenRatio\":\"" + OpenRatio + "\"");
+            sb.Append(",\"OpenMargin\":\"" + OpenMargin + "\"");
 
             sb.Append("}");
 

@@ -79,15 +79,15 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
             StringBuilder builder = new StringBuilder();
             builder.Append("{");
             builder.Append("\"MenuId\":\"" + MenuId + "\"");
-            builder.Append("\"BranchNo\":\"" + BranchNo + "\"");
-            builder.Append("\"AuditAction\":\"" + AuditAction + "\"");
-            builder.Append("\"ModelCode\":\"" + ModelCode + "\"");
-            builder.Append("\"ModelType\":\"" + ModelType + "\"");
-            builder.Append("\"ExchangeType\":\"" + ExchangeType + "\"");
-            builder.Append("\"EntrustBs\":\"" + EntrustBs + "\"");
-            builder.Append("\"HedgeType\":\"" + HedgeType + "\"");
-            builder.Append("\"FutucodeType\":\"" + FutucodeType + "\"");
-            builder.Append("\"FutuCode\":\"" + FutuCode + "\"");
+            builder.Append(",\"BranchNo\":\"" + BranchNo + "\"");
+            builder.Append(",\"AuditAction\":\"" + AuditAction + "\"");
+            builder.Append(",\"ModelCode\":\"" + ModelCode + "\"");
+            builder.Append(",\"ModelType\":\"" + ModelType + "\"");
+            builder.Append(",\"ExchangeType\":\"" + ExchangeType + "\"");
+            builder.Append(",\"EntrustBs\":\"" + EntrustBs + "\"");
+            builder.Append(",\"HedgeType\":\"" + HedgeType + "\"");
+            builder.Append(",\"FutucodeType\":\"" + FutucodeType + "\"");
+            builder.Append(",\"FutuCode\":\"" + FutuCode + "\"");
             builder.Append("}");
             return builder.ToString();
         }

@@ -44,8 +44,8 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
             StringBuilder builder = new StringBuilder();
             builder.Append("{");
             builder.Append("\"MenuId\":\"" + MenuId + "\"");
-            builder.Append("\"BranchNo\":\"" + BranchNo + "\"");
-            builder.Append("\"AuditAction\":\"" + AuditAction + "\"");
+            builder.Append(",\"BranchNo\":\"" + BranchNo + "\"");
+            builder.Append(",\"AuditAction\":\"" + AuditAction + "\"");
             builder.Append("}");
             return builder.ToString();
         }

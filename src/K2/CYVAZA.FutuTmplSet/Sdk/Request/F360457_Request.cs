@@ -125,15 +125,15 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
             var sb=new StringBuilder();
             sb.Append("{");
             sb.Append("\"MenuId\":\"" + MenuId + "\"");
-            sb.Append("\"BranchNo\":\"" + BranchNo + "\"");
-            sb.Append("\"AuditAction\":\"" + AuditAction.ToString() + "\"");
-            sb.Append("\"ModelCode\":\"" + ModelCode + "\"");
-            sb.Append("\"ModelType\":\"" + ModelType.ToString() + "\"");
-            sb.Append("\"ExchangeType\":\"" + ExchangeType + "\"");
-            sb.Append("\"EntrustBs\":\"" + EntrustBs.ToString() + "\"");
-            sb.Append("\"HedgeType\":\"" + HedgeType.ToString() + "\"");
-            sb.Append("\"FutucodeType\":\"" + FutucodeType + "\"");
-            sb.Append("\"FutuCode\":\"" + FutuCode + "\"");
+            sb.Append(",\"BranchNo\":\"" + BranchNo + "\"");
+            sb.Append(",\"AuditAction\":\"" + AuditAction.ToString() + "\"");
+            sb.Append(",\"ModelCode\":\"" + ModelCode + "\"");
+            sb.Append(",\"ModelType\":\"" + ModelType.ToString() + "\"");
+            sb.Append(",\"ExchangeType\":\"" + ExchangeType + "\"");
+            sb.Append(",\"EntrustBs\":\"" + EntrustBs.ToString() + "\"");
+            sb.Append(",\"HedgeType\":\"" + HedgeType.ToString() + "\"");
+            sb.Append(",\"FutucodeType\":\"" + FutucodeType + "\"");
+            sb.Append(",\"FutuCode\":\"" + FutuCode + "\"");
             sb.Append("}");
             return sb.ToString();
         }

@@ -86,10 +86,10 @@ packer.AddField("model_type", 'C',1, ModelType);
             StringBuilder strRequest = new StringBuilder();
             strRequest.Append("{");
             strRequest.Append("\"MenuId\":\"" + MenuId + "\"");
-            strRequest.Append("\"BranchNo\":\"" + BranchNo + "\"");
-            strRequest.Append("\"AuditAction\":\"" + AuditAction.ToString() + "\"");
-            strRequest.Append("\"ModelCode\":\"" + ModelCode + "\"");
-            strRequest.Append("\"ModelType\":\"" + ModelType.ToString() + "\"");
+            strRequest.Append(",\"BranchNo\":\"" + BranchNo + "\"");
+            strRequest.Append(",\"AuditAction\":\"" + AuditAction.ToString() + "\"");
+            strRequest.Append(",\"ModelCode\":\"" + ModelCode + "\"");
+            strRequest.Append(",\"ModelType\":\"" + ModelType.ToString() + "\"");
             strRequest.Append("}");
             return strRequest.ToString();
         }
