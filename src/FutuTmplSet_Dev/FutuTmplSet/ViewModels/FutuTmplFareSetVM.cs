@@ -494,7 +494,7 @@ namespace CYVAZA.FutuTmplSet.ViewModels
                 if (!wr360412.IsError)
                 {
                     var resultSource = wr360412.Result;
-                    FutuCodeSource = wr360412.Result;
+                    FutuCodeSource = new ObservableCollection<F360412_Info>();
                     F360412_Info allSelect = new F360412_Info();
                     allSelect.FutuCode = "!";
                     FutuCodeSource.Insert(0, allSelect);

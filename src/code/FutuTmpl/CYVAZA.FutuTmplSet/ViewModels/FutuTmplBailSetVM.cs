@@ -432,13 +432,13 @@ namespace CYVAZA.FutuTmplSet.ViewModels
                     if (!wr360412.IsError)
                     {
                         ObservableCollection<F360412_Info> temp = wr360412.Result;
-                        FutuCodeSource = wr360412.Result;
+                        FutuCodeSource = new ObservableCollection<F360412_Info>();
                         FutuCodeSource.Insert(0, new F360412_Info() { FutuCode = "!"});
 
                         foreach (F360412_Info sub in temp)
                         {
                             //期货的明细里面一样的期货代码只能有一个
-                            if (FutuCodeSource.Where(p => p.FutuCode == sub.FutuCode) == null)
+                            if (FutuCodeSource.Where(p => p.FutuCode == sub.FutuCode).FirstOrDefault() == null)
                             {
                                 FutuCodeSource.Add(sub);
                             }

@@ -569,7 +569,7 @@ namespace CYVAZA.FutuTmplSet.ViewModels
                 if (!wr360412.IsError)
                 {
                     var tmpResult = wr360412.Result;
-                    FutuCodeSource = wr360412.Result;
+                    FutuCodeSource = new ObservableCollection<F360412_Info>();
                     //加入全部
                     var tmpInfo = new F360412_Info();
                     tmpInfo.FutuCode = "!";
