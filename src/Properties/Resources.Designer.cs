@@ -10,8 +10,7 @@ namespace CYVAZA.FutuTmplSet.Properties
 		{
 			get
 			{
-				bool flag = Resources.resourceMan == null;
-				if (flag)
+				if (Resources.resourceMan == null)
 				{
 					Resources.resourceMan = new global::System.Resources.ResourceManager("CYVAZA.FutuTmplSet.Properties.Resources", typeof(Resources).Assembly);
 				}

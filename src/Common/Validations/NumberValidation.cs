@@ -14,35 +14,18 @@ namespace CYVAZA.FutuTmplSet.Common.Validations
 			try
 			{
 				decimal temp = decimal.Parse(value.ToString());
-				bool flag2 = temp < this.minValue;
-				if (flag2)
+				if (temp < this.minValue)
 				{
-					bool flag3 = false;
-					decimal num = this.minValue;
-					return new ValidationResult(flag3, "数值要大于等于" + num.ToString() + "!");
+					return new ValidationResult(false, "数值要大于等于" + this.minValue.ToString() + "!");
 				}
-				bool flag4 = temp > this.maxValue;
-				if (flag4)
+				if (temp > this.maxValue)
 				{
-					bool flag5 = false;
-					decimal num = this.maxValue;
-					return new ValidationResult(flag5, "数值要小于等于" + num.ToString() + "!");
+					return new ValidationResult(false, "数值要小于等于" + this.maxValue.ToString() + "!");
 				}
 			}
 			catch
 			{
-				bool flag6 = false;
-				string[] array = new string[5];
-				array[0] = "数值要在";
-				int num2 = 1;
-				decimal num = this.minValue;
-				array[num2] = num.ToString();
-				array[2] = "和";
-				int num3 = 3;
-				num = this.maxValue;
-				array[num3] = num.ToString();
-				array[4] = "之间!";
-				return new ValidationResult(flag6, string.Concat(array));
+				return new ValidationResult(false, "数值要在" + this.minValue.ToString() + "和" + this.maxValue.ToString() + "之间!");
 			}
 			return new ValidationResult(true, null);
 		}
