@@ -9,7 +9,7 @@ using System.IO;
 namespace HSUCF.Communication
 {
     /// <summary>
-    /// 请求打包接口（字段类型以字符、sbyte 或整数代码给出）
+    /// 请求打包接口（字段类型以字符代码给出）
     /// </summary>
     public interface IT2Packer
     {

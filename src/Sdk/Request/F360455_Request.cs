@@ -197,56 +197,56 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
 
 		public  void InitParams(IT2Packer packer)
 		{
-			packer.AddField("menu_id", 73, 10, 0, MenuId);
-			packer.AddField("branch_no", 73, 10, 0, BranchNo);
+			packer.AddField("menu_id", 'I', 10, 0, MenuId);
+			packer.AddField("branch_no", 'I', 10, 0, BranchNo);
 
 			// char audit_action
-			packer.AddField("audit_action", 67, 1, AuditAction);
+			packer.AddField("audit_action", 'C', 1, AuditAction);
 
 			// string model_code
-			packer.AddField("model_code", 83, 6, ModelCode);
+			packer.AddField("model_code", 'S', 6, ModelCode);
 
 			// char model_type
-			packer.AddField("model_type", 67, 1, ModelType);
+			packer.AddField("model_type", 'C', 1, ModelType);
 
 			// string exchange_type
-			packer.AddField("exchange_type", 83, 4, ExchangeType);
+			packer.AddField("exchange_type", 'S', 4, ExchangeType);
 
 			// char entrust_bs
-			packer.AddField("entrust_bs", 67, 1, EntrustBs);
+			packer.AddField("entrust_bs", 'C', 1, EntrustBs);
 
 			// char hedge_type
-			packer.AddField("hedge_type", 67, 1, HedgeType);
+			packer.AddField("hedge_type", 'C', 1, HedgeType);
 
 			// string futucode_type
-			packer.AddField("futucode_type", 83, 4, FutucodeType);
+			packer.AddField("futucode_type", 'S', 4, FutucodeType);
 
 			// string futu_code
-			packer.AddField("futu_code", 83, 30, FutuCode);
+			packer.AddField("futu_code", 'S', 30, FutuCode);
 
 			// float open_ratio
-			packer.AddField("open_ratio", 68, 9, 8, OpenRatio);
+			packer.AddField("open_ratio", 'D', 9, 8, OpenRatio);
 
 			// float drop_ratio
-			packer.AddField("drop_ratio", 68, 9, 8, DropRatio);
+			packer.AddField("drop_ratio", 'D', 9, 8, DropRatio);
 
 			// float drop_today_ratio
-			packer.AddField("drop_today_ratio", 68, 9, 8, DropTodayRatio);
+			packer.AddField("drop_today_ratio", 'D', 9, 8, DropTodayRatio);
 
 			// float open_fare
-			packer.AddField("open_fare", 68, 19, 2, OpenFare);
+			packer.AddField("open_fare", 'D', 19, 2, OpenFare);
 
 			// float drop_fare
-			packer.AddField("drop_fare", 68, 19, 2, DropFare);
+			packer.AddField("drop_fare", 'D', 19, 2, DropFare);
 
 			// float drop_today_fare
-			packer.AddField("drop_today_fare", 68, 19, 2, DropTodayFare);
+			packer.AddField("drop_today_fare", 'D', 19, 2, DropTodayFare);
 
 			// float balance_ratio
-			packer.AddField("balance_ratio", 68, 14, 13, BalanceRatio);
+			packer.AddField("balance_ratio", 'D', 14, 13, BalanceRatio);
 
 			// float perhand_balance
-			packer.AddField("perhand_balance", 68, 19, 2, PerhandBalance);
+			packer.AddField("perhand_balance", 'D', 19, 2, PerhandBalance);
 		}
 
 		public override string ToString()

@@ -63,16 +63,16 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
        /// <param name="packer">封包包</param>
         public void InitParams(IT2Packer packer)
         {
-            packer.AddField("menu_id", (sbyte)'I', 10, 0, MenuId);
-            packer.AddField("branch_no", (sbyte)'I', 10, 0, BranchNo);
-            packer.AddField("audit_action", (sbyte)'C', 1, AuditAction);
-            packer.AddField("model_code", (sbyte)'S', 6, ModelCode);
-            packer.AddField("model_type", (sbyte)'C', 1, ModelType);
-            packer.AddField("exchange_type", (sbyte)'S', 4, ExchangeType);
-            packer.AddField("entrust_bs", (sbyte)'C', 1, EntrustBs);
-            packer.AddField("hedge_type", (sbyte)'C', 1, HedgeType);
-            packer.AddField("futucode_type", (sbyte)'S', 4, FutucodeType);
-            packer.AddField("futu_code", (sbyte)'S', 30, FutuCode);
+            packer.AddField("menu_id", 'I', 10, 0, MenuId);
+            packer.AddField("branch_no", 'I', 10, 0, BranchNo);
+            packer.AddField("audit_action", 'C', 1, AuditAction);
+            packer.AddField("model_code", 'S', 6, ModelCode);
+            packer.AddField("model_type", 'C', 1, ModelType);
+            packer.AddField("exchange_type", 'S', 4, ExchangeType);
+            packer.AddField("entrust_bs", 'C', 1, EntrustBs);
+            packer.AddField("hedge_type", 'C', 1, HedgeType);
+            packer.AddField("futucode_type", 'S', 4, FutucodeType);
+            packer.AddField("futu_code", 'S', 30, FutuCode);
         }
         public override String ToString()
         {

@@ -35,9 +35,9 @@ namespace CYVAZA.FutuTmplSet.Sdk.Request
        /// <param name="packer">封包包</param>
         public void InitParams(IT2Packer packer)
         {
-            packer.AddField("menu_id", (sbyte)'I', 10, 0, MenuId);
-            packer.AddField("branch_no", (sbyte)'I', 10, 0, BranchNo);
-            packer.AddField("audit_action", (sbyte)'C', 1, AuditAction);
+            packer.AddField("menu_id", 'I', 10, 0, MenuId);
+            packer.AddField("branch_no", 'I', 10, 0, BranchNo);
+            packer.AddField("audit_action", 'C', 1, AuditAction);
         }
         public override String ToString()
         {
