@@ -52,10 +52,10 @@ namespace CYVAZA.FutuTmplSet.ViewModels
             get { return GetValue(() => dicTmplTypeCheckItem); }
             set { SetValue(() => dicTmplTypeCheckItem, value); }
         }
-        public string UfcDictionaryItem //模板类型
+        public string TmplType //模板类型
         {
-            get { return GetValue(() => UfcDictionaryItem); }
-            set { SetValue(() => UfcDictionaryItem, value); }
+            get { return GetValue(() => TmplType); }
+            set { SetValue(() => TmplType, value); }
         }
         public string TmplCode //模板编号
         {
