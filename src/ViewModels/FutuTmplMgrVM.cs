@@ -608,8 +608,7 @@ namespace CYVAZA.FutuTmplSet.ViewModels
             var wnd = new FutuTmplSetWnd(TabIndex, null, true);
             wnd.Owner = this.CurrentPlugin.PluginWindow;
             var vm = (FutuTmplSetVM)wnd.DataContext;
-            var wnd_vm = ((FutuTmplSetVM)wnd.DataContext);
-            wnd_vm.ChangeTabCtlEvent += new FutuTmplSetVM.ChangeTabCtl(ChangeTabctrl);
+            vm.ChangeTabCtlEvent += new FutuTmplSetVM.ChangeTabCtl(ChangeTabctrl);
             wnd.ShowDialog();
             if (vm.Dialog)
             {
